@@ -1,5 +1,4 @@
 #nullable enable
-using BaseWebApi.Domain;
 using System.Collections.Generic;
 namespace Dorlavio.Common.BrandConfigs;
 
