@@ -97,7 +97,7 @@ public class BackOfficeTokenGenerator
         // returned as 0.
         if (!long.TryParse(beforeStr, out before) || !long.TryParse(afterStr, out after))
         {
-            return (false, before, after, hash);
+            return (false, 0, 0, hash);
         }
 
         return (true, before, after, hash);
