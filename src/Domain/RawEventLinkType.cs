@@ -1,7 +1,7 @@
 namespace Dorlavio.Common.Domain;
 
 /// <summary>
-/// How a raw event links to its customer. NA = 0 is the unset default.
+/// Link type of a raw event. NA = 0 is the unset default.
 /// </summary>
 public enum RawEventLinkType
 {
