@@ -17,21 +17,21 @@ public class EtlConfigRecord
             return null;
         }
         
-        // Sorted by StartDate so the first entry starting on or after the date is the earliest
-        // such one.
-        List<EtlConfigDatedRecord> ordered = DatedValues.OrderBy(x => x.StartDate).ToList();
+        // Sorted by StartDate, latest first, so the first entry starting on or before the date is
+        // the latest such one.
+        List<EtlConfigDatedRecord> ordered = DatedValues.OrderByDescending(x => x.StartDate).ToList();
 
         foreach (EtlConfigDatedRecord configDateItem in ordered)
         {
-            // Picks the first period starting on or after the date; e.g. starts 1 Jan and 1 Mar
-            // with date 15 Feb returns the 1 Mar values.
-            if (configDateItem.StartDate >= date)
+            // Picks the period in force on the date; e.g. starts 1 Jan and 1 Mar with date 15 Feb
+            // returns the 1 Jan values.
+            if (configDateItem.StartDate <= date)
             {
                 return configDateItem.Values;
             }
         }
 
-        // Dates after every start fall back to the latest period.
+        // Dates before every start fall back to the earliest period.
         return ordered.Last().Values;
     }
 }

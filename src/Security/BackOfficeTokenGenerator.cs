@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
+using System.Text;
 using Proline.CommonUtils.Utils;
 
 namespace Dorlavio.Common.Security;
@@ -64,7 +65,7 @@ public class BackOfficeTokenGenerator
         
         // Only the hash is recomputed from the key. The timestamps are taken as sent.
         var receivedHash = ComputeHash(apiKey, decodedResult.before, decodedResult.after);
-        if (receivedHash != decodedResult.hash)
+        if (!CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(receivedHash), Encoding.UTF8.GetBytes(decodedResult.hash)))
         {
             return BackOfficeTokenCheck.Mismatch;
         }
@@ -121,7 +122,7 @@ public class BackOfficeTokenGenerator
             sw.Flush();
             ms.Position = 0;
             var hashValue = mySHA256.ComputeHash(ms);
-            // Result is 64 lowercase hex characters. It is compared as a string, so the case must
+            // Result is 64 lowercase hex characters. It is compared byte by byte, so the case must
             // match.
             string computedHash = BitConverter.ToString(hashValue).Replace("-", "").ToLower();
             return computedHash;

@@ -16,10 +16,11 @@ public class ConfigModelTests
     };
 
     [Theory]
+    [InlineData("2023-12-01", "january")] // before every start: the earliest period
     [InlineData("2024-01-01", "january")]
-    [InlineData("2024-02-15", "march")]   // the first period starting on or after the date
+    [InlineData("2024-02-15", "january")] // the period in force on the date
     [InlineData("2024-06-01", "march")]   // after every start: the latest period
-    public void GetValues_PicksTheFirstPeriodStartingOnOrAfterTheDate(string date, string expected)
+    public void GetValues_PicksThePeriodInForceOnTheDate(string date, string expected)
     {
         Assert.Equal(expected, DatedRecord.GetValues(DateTime.Parse(date))!["v"]);
     }
