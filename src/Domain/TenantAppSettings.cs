@@ -52,9 +52,8 @@ public class TenantAppSettings : ITenantAppSettings
 
     public static string GetAssemblyPath()
     {
-        string environmentFolder = Directory.GetCurrentDirectory();
         // Returns the working directory, not the assembly location.
-        return Path.Combine(environmentFolder);
+        return Directory.GetCurrentDirectory();
     }
 
     /// <summary>

@@ -26,8 +26,7 @@ public class BackOfficeTokenGenerator
         string signForVerification = ComputeHash(apiKey, before, after);
         // Format is before:after:hash. Unix seconds contain no ':', so splitting on ':' recovers
         // all three parts.
-        string token = before + ":" + after + ":" + signForVerification;
-        return token;
+        return before + ":" + after + ":" + signForVerification;
     }
 
     /// <summary>
@@ -50,15 +49,14 @@ public class BackOfficeTokenGenerator
         }
 
         var decodedResult = DecodeToken(token);
-        if (decodedResult.success != true)
+        if (!decodedResult.success)
         {
             return BackOfficeTokenCheck.Malformed;
         }
 
         var now       = DateTime.Now.ToUnixUtc();
         // The token is rejected once its after value lies in the past.
-        var receivedAfter = decodedResult.after < now;
-        if (receivedAfter)
+        if (decodedResult.after < now)
         {
             return BackOfficeTokenCheck.Expired;
         }
@@ -124,8 +122,7 @@ public class BackOfficeTokenGenerator
             var hashValue = mySHA256.ComputeHash(ms);
             // Result is 64 lowercase hex characters. It is compared byte by byte, so the case must
             // match.
-            string computedHash = BitConverter.ToString(hashValue).Replace("-", "").ToLower();
-            return computedHash;
+            return BitConverter.ToString(hashValue).Replace("-", "").ToLower();
         }
     }
 }
