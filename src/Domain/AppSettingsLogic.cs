@@ -100,10 +100,10 @@ public static class AppSettingsLogic
 
         string commonAppsettings = Path.Combine(environmentDataFolder, "Common", "appsettings.json");
         string commonAppsettingsEnv = Path.Combine(environmentDataFolder, "Common", "appsettings." + environmentName + ".json");
-        string commonEnvAppsettings = Path.Combine(environmentDataFolder, "Common", "appsettings.Set" + environmentServerSet + ".json");
+        string commonServerSetAppsettings = Path.Combine(environmentDataFolder, "Common", "appsettings.Set" + environmentServerSet + ".json");
         // With set "1" and environment "Staging" this resolves to
         // Common/appsettings.Set1_Staging.json.
-        string commonServerAppsettingsEnv = Path.Combine(environmentDataFolder, "Common", $"appsettings.Set{environmentServerSet}_{environmentName}.json");
+        string commonServerSetAppsettingsEnv = Path.Combine(environmentDataFolder, "Common", $"appsettings.Set{environmentServerSet}_{environmentName}.json");
         
         string domainAppsettings = Path.Combine(environmentDataFolder, environmentDomain, "appsettings.json");
         string domainAppsettingsEnv = Path.Combine(environmentDataFolder, environmentDomain, "appsettings." + environmentName + ".json");
@@ -118,8 +118,8 @@ public static class AppSettingsLogic
         Console.WriteLine($"IncludeTenantAppSettings = {includeAppTenantSettings}");
         Console.WriteLine($"CommonAppsettings = {commonAppsettings}");
         Console.WriteLine($"CommonAppsettingsEnv = {commonAppsettingsEnv}");
-        Console.WriteLine($"ServerSetAppsettings = {commonEnvAppsettings}");
-        Console.WriteLine($"ServerSetAppsettingsEnv = {commonServerAppsettingsEnv}");
+        Console.WriteLine($"ServerSetAppsettings = {commonServerSetAppsettings}");
+        Console.WriteLine($"ServerSetAppsettingsEnv = {commonServerSetAppsettingsEnv}");
         Console.WriteLine($"TenantAppsettings = {(includeAppTenantSettings ? domainAppsettings : "Skipped")}");
         Console.WriteLine($"TenantAppsettingsEnv = {(includeAppTenantSettings ? domainAppsettingsEnv : "Skipped")}");
         Console.WriteLine($"ServiceAppsettings = {serviceAppsettings}");
@@ -131,8 +131,8 @@ public static class AppSettingsLogic
         IConfigurationBuilder baseSettingsConfiguration = new ConfigurationBuilder()
             .AddJsonFile(commonAppsettings, reloadOnChange: false, optional: true)
             .AddJsonFile(commonAppsettingsEnv, reloadOnChange: false, optional: true)
-            .AddJsonFile(commonEnvAppsettings, reloadOnChange: false, optional: true)
-            .AddJsonFile(commonServerAppsettingsEnv, reloadOnChange: false, optional: true);
+            .AddJsonFile(commonServerSetAppsettings, reloadOnChange: false, optional: true)
+            .AddJsonFile(commonServerSetAppsettingsEnv, reloadOnChange: false, optional: true);
         
         if (includeAppTenantSettings)
         {

@@ -62,8 +62,8 @@ public class BackOfficeTokenGenerator
         }
         
         // Only the hash is recomputed from the key. The timestamps are taken as sent.
-        var receivedHash = ComputeHash(apiKey, decodedResult.before, decodedResult.after);
-        if (!CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(receivedHash), Encoding.UTF8.GetBytes(decodedResult.hash)))
+        var expectedHash = ComputeHash(apiKey, decodedResult.before, decodedResult.after);
+        if (!CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(expectedHash), Encoding.UTF8.GetBytes(decodedResult.hash)))
         {
             return BackOfficeTokenCheck.Mismatch;
         }
@@ -108,7 +108,7 @@ public class BackOfficeTokenGenerator
     /// </summary>
     private static string ComputeHash(string apiKey, long before, long after)
     {
-        using (SHA256 mySHA256 = SHA256.Create())
+        using (SHA256 sha256 = SHA256.Create())
         using (MemoryStream ms = new MemoryStream())
         using (var sw = new StreamWriter(ms))
         {
@@ -119,7 +119,7 @@ public class BackOfficeTokenGenerator
             // covers fewer bytes.
             sw.Flush();
             ms.Position = 0;
-            var hashValue = mySHA256.ComputeHash(ms);
+            var hashValue = sha256.ComputeHash(ms);
             // Result is 64 lowercase hex characters. It is compared byte by byte, so the case must
             // match.
             return BitConverter.ToString(hashValue).Replace("-", "").ToLower();
