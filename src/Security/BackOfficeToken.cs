@@ -129,7 +129,7 @@ public static class BackOfficeToken
     }
 
     private static bool IsUsable([NotNullWhen(true)] string? secret) =>
-        !string.IsNullOrWhiteSpace(secret) && secret!.Length >= MinimumSecretLength;
+        !string.IsNullOrWhiteSpace(secret) && secret.Length >= MinimumSecretLength;
 
     private static bool IsDigit(char c) => c >= '0' && c <= '9';
     private static bool IsLowerHex(char c) => IsDigit(c) || c >= 'a' && c <= 'f';
